@@ -36,9 +36,9 @@ public static class TMP_RichTextBuilder
     //===============================================================================
     public static string Alpha(string text, float alpha, bool resetAlpha = true)
     {
-        // Stores the inverse of the alpha, so alpha 0.25 gives (0.75*255)=191, which is written as
-        // BF. The value is clamped so out-of-range input can't wrap around the byte.
-        byte byteValue = (byte)Mathf.Clamp(Mathf.RoundToInt((1.0f - alpha) * 255.0f), 0, 255);
+        // Alpha 0.25 gives (0.25*255)=64, which is written as 40. The value is clamped so
+        // out-of-range input can't wrap around the byte.
+        byte byteValue = (byte)Mathf.Clamp(Mathf.RoundToInt(alpha * 255.0f), 0, 255);
         string newText = "<alpha=#" + byteValue.ToString("X2") + ">" + text;
 
         if (resetAlpha)
