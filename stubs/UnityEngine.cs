@@ -341,8 +341,23 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Logs go through Debug.unityLogger.logHandler, which a test may replace to read each message
-    /// with its context object; the default one writes to the console.
+    /// Raises each log that Unity's own log handler writes, as in Unity.
+    /// </summary>
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+
+        internal static void CallLogMessageReceived(string condition, LogType type)
+        {
+            logMessageReceived?.Invoke(condition, Environment.StackTrace, type);
+        }
+    }
+
+    /// <summary>
+    /// Logs go through Debug.unityLogger.logHandler with their context object; the default one
+    /// writes to the console and raises Application.logMessageReceived.
     /// </summary>
     public static class Debug
     {
@@ -367,7 +382,9 @@ namespace UnityEngine
         {
             public void LogFormat(LogType logType, Object context, string format, params object[] args)
             {
-                Console.WriteLine(logType + ": " + string.Format(format, args));
+                string message = string.Format(format, args);
+                Console.WriteLine(logType + ": " + message);
+                Application.CallLogMessageReceived(message, logType);
             }
         }
     }

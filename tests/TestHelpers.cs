@@ -9,7 +9,8 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Records each log as "Type: message", with its context object, while it is in use.
+/// Records each log as "Type: message" from Application.logMessageReceived, and its context object
+/// on its way to Unity's log handler, while it is in use.
 /// </summary>
 public sealed class LogRecorder : ILogHandler, IDisposable
 {
@@ -22,16 +23,23 @@ public sealed class LogRecorder : ILogHandler, IDisposable
     public LogRecorder()
     {
         Debug.unityLogger.logHandler = this;
+        Application.logMessageReceived += OnLogMessageReceived;
     }
 
     public void LogFormat(LogType logType, Object context, string format, params object[] args)
     {
-        Messages.Add(logType + ": " + string.Format(format, args));
         Contexts.Add(context);
+        _previousHandler.LogFormat(logType, context, format, args);
+    }
+
+    private void OnLogMessageReceived(string condition, string stackTrace, LogType type)
+    {
+        Messages.Add(type + ": " + condition);
     }
 
     public void Dispose()
     {
+        Application.logMessageReceived -= OnLogMessageReceived;
         Debug.unityLogger.logHandler = _previousHandler;
     }
 }
