@@ -85,11 +85,11 @@ public class TMP_GenericInputValidator : TMP_InputValidator
     }
 
     /// <summary>
-    /// Appends at the end no matter where the caret is, then moves the caret one step forward.
+    /// Inserts at the caret, then moves the caret one step forward.
     /// </summary>
     private char AcceptChar(ref string text, ref int pos, char ch)
     {
-        text += ch;
+        text = text.Insert(pos, ch.ToString());
         pos++;
 
         // Returning the null char tells TMP to insert nothing more, because the character has

@@ -39,4 +39,17 @@ public class InputValidatorTests
         Assert.Equal("--", Type(BaseInput.None, "a-1-", '-', '-'));
         Assert.Equal(new[] { "Warning: Skipping multiple same chars: -" }, log.Messages);
     }
+
+    [Fact]
+    public void InsertsAtTheCaret()
+    {
+        TMP_GenericInputValidator validator = ScriptableObject.CreateInstance<TMP_GenericInputValidator>();
+        Serialized.SetField(validator, "_allowedSpecialChars", new List<char>());
+        string text = "Helo";
+        int pos = 3;
+
+        Assert.Equal('\0', validator.Validate(ref text, ref pos, 'l'));
+        Assert.Equal("Hello", text);
+        Assert.Equal(4, pos);
+    }
 }
