@@ -14,12 +14,10 @@ public class InfixAttribute : Attribute
 
     public string Text;
     
-    private const float DEFAULT_VALUE = 1.0f;
-    
     /// <summary>
     /// Defaults to a white field background with gray text.
     /// </summary>
-    public InfixAttribute(string text) : this(text, new Color(DEFAULT_VALUE, DEFAULT_VALUE, DEFAULT_VALUE), Color.gray)
+    public InfixAttribute(string text) : this(text, Color.white, Color.gray)
     {
     }
 

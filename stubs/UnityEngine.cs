@@ -278,6 +278,8 @@ namespace UnityEngine
 
         public static Color gray => new Color(0.5f, 0.5f, 0.5f);
 
+        public static Color white => new Color(1.0f, 1.0f, 1.0f);
+
         public Color(float r, float g, float b, float a = 1.0f)
         {
             this.r = r;
