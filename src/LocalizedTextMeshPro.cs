@@ -4,7 +4,7 @@ using UnityEngine;
 public class LocalizedTextMeshPro : ALocalizedBehaviour, ILocalized
 {
     [Header("LocalizedTextMeshPro")]
-    [UnityEngine.SerializeField]
+    [SerializeField]
     private TextMeshProUGUI _text;
 
     /// <summary>
