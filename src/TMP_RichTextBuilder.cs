@@ -127,7 +127,7 @@ public static class TMP_RichTextBuilder
     //===============================================================================
     public static string BeginTagColorCompareValue(string v1, string compareValue)
     {
-        // Uses culture-sensitive ordinal-free string comparison, so "10" sorts below "9". Throws
+        // Uses culture-sensitive string comparison, so "10" sorts below "9". Throws
         // if v1 is null.
         if (v1.CompareTo(compareValue) > 0)
         {
